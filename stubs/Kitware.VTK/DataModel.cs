@@ -53,12 +53,14 @@ namespace Kitware.VTK
         [DllImport(Glue)] static extern long vtkDataSet_GetNumberOfCells(IntPtr d);
         [DllImport(Glue)] static extern void vtkDataSet_GetPoint(IntPtr d, long id, double[] x);
         [DllImport(Glue)] static extern IntPtr vtkDataSet_GetPointData(IntPtr d);
+        [DllImport(Glue)] static extern void vtkDataSet_GetBounds(IntPtr d, double[] bounds);
         [DllImport(Glue)] static extern void vtkDataSet_GetScalarRange(IntPtr d, double[] range);
 
         public long GetNumberOfPoints() => vtkDataSet_GetNumberOfPoints(Handle);
         public long GetNumberOfCells() => vtkDataSet_GetNumberOfCells(Handle);
         public double[] GetPoint(long id) { var x = new double[3]; vtkDataSet_GetPoint(Handle, id, x); return x; }
         public vtkPointData GetPointData() => Wrap<vtkPointData>(vtkDataSet_GetPointData(Handle));
+        public double[] GetBounds() { var b = new double[6]; vtkDataSet_GetBounds(Handle, b); return b; }
         public double[] GetScalarRange() { var r = new double[2]; vtkDataSet_GetScalarRange(Handle, r); return r; }
     }
 

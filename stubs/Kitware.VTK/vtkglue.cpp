@@ -76,6 +76,7 @@ API vtkIdType vtkDataSet_GetNumberOfPoints(vtkDataSet* d) { return d->GetNumberO
 API vtkIdType vtkDataSet_GetNumberOfCells(vtkDataSet* d) { return d->GetNumberOfCells(); }
 API void vtkDataSet_GetPoint(vtkDataSet* d, vtkIdType id, double* x) { d->GetPoint(id, x); }
 API vtkPointData* vtkDataSet_GetPointData(vtkDataSet* d) { return d->GetPointData(); }
+API void vtkDataSet_GetBounds(vtkDataSet* d, double* bounds) { d->GetBounds(bounds); }
 API void vtkDataSet_GetScalarRange(vtkDataSet* d, double* range) { d->GetScalarRange(range); }
 API void vtkPolyData_SetPoints(vtkPolyData* d, vtkPoints* p) { d->SetPoints(p); }
 API vtkPoints* vtkPolyData_GetPoints(vtkPolyData* d) { return d->GetPoints(); }

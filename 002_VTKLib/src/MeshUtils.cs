@@ -21,7 +21,9 @@ namespace VTKLib
             vtkPolyDataMapper mapper = vtkPolyDataMapper.New();
             mapper.SetInputConnection(curvature.GetOutputPort());
 
-            // Update ranges of curvatures mapper, taken from vtkCurvatures example
+            // Update ranges of curvatures mapper, taken from vtkCurvatures example; the filter runs
+            // first, so its output holds the curvature values.
+            curvature.Update();
             double[] minMaxRange = curvature.GetOutput().GetScalarRange();
             mapper.SetScalarRange(minMaxRange[0], minMaxRange[1]);
 
@@ -115,9 +117,8 @@ namespace VTKLib
 
                 charArray.InsertNextTuple3(colorDouble[0], colorDouble[1], colorDouble[2]);
             }
-            // The array is added but not set as active scalars, so the mapper may not use these
-            // colours.
-            transformedPoints.GetPointData().AddArray(charArray);
+            // The colours are set as the active scalars, so the mapper shows them.
+            transformedPoints.GetPointData().SetScalars(charArray);
 
             // Show point cloud with colors
             vtkPolyDataMapper mapper = vtkPolyDataMapper.New();

@@ -25,8 +25,7 @@ public class PointCloudUtils // XYZ coordinate reading
         
 
     /// <summary>
-    /// The line number is used as the point id, so skipped or short lines leave gaps in the ids
-    /// rather than compacting the list.
+    /// Points are appended in file order, so skipped or short lines leave no gaps in the ids.
     /// </summary>
     private static vtkPoints ReadLines(string[] lines, bool rotatePoints)
     {
@@ -41,7 +40,7 @@ public class PointCloudUtils // XYZ coordinate reading
                 // Lines with fewer than three fields are skipped silently; any extra fields after
                 // the third are ignored.
                 if (splittedLine.GetLength(0) > 2)
-                    points.InsertPoint(i, Convert.ToInt32(splittedLine[0]), Convert.ToInt32(splittedLine[1]), Convert.ToInt32(splittedLine[2]));
+                    points.InsertNextPoint(Convert.ToInt32(splittedLine[0]), Convert.ToInt32(splittedLine[1]), Convert.ToInt32(splittedLine[2]));
             }
             catch
             {
@@ -171,10 +170,12 @@ public class PointCloudUtils // XYZ coordinate reading
    
 
 
-    public static void WritePoly(vtkPolyData polydata)
+    public static void WritePoly(vtkPolyData polydata, string fileName)
     {
         vtkXMLPolyDataWriter writer = vtkXMLPolyDataWriter.New();
         writer.SetInputConnection(polydata.GetProducerPort());
+        writer.SetFileName(fileName);
+        writer.Write();
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ public class PolyDataUtilsTests
 
         vtkPoints grid = PolyDataUtils.CreateGridOfPoints_ForMeshTest();
         Assert.Equal(100, grid.GetNumberOfPoints());
-        Assert.Equal(new double[] { 3, 1, 2 }, grid.GetPoint(31));
+        Assert.Equal(new double[] { 2, 1, 1 }, grid.GetPoint(21));
 
         vtkPolyData hexagon = PolyDataUtils.CreatePolygon().GetOutput();
         Assert.Equal(6, hexagon.GetNumberOfPoints());

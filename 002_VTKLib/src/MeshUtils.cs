@@ -21,8 +21,7 @@ namespace VTKLib
             vtkPolyDataMapper mapper = vtkPolyDataMapper.New();
             mapper.SetInputConnection(curvature.GetOutputPort());
 
-            // Update ranges of curvatures mapper, taken from vtkCurvatures example; the filter runs
-            // first, so its output holds the curvature values.
+            // Update ranges of curvatures mapper, taken from vtkCurvatures example
             curvature.Update();
             double[] minMaxRange = curvature.GetOutput().GetScalarRange();
             mapper.SetScalarRange(minMaxRange[0], minMaxRange[1]);

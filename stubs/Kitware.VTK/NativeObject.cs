@@ -42,7 +42,7 @@ namespace Kitware.mummy.Runtime
         }
 
         /// <summary>Wraps an object that VTK returned, with a reference of its own; null stays null.</summary>
-        protected internal static T Wrap<T>(IntPtr o, bool owned = false) where T : NativeObject
+        protected static T Wrap<T>(IntPtr o, bool owned = false) where T : NativeObject
         {
             if (o == IntPtr.Zero) return null;
             ReleaseCollected();

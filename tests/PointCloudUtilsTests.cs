@@ -23,15 +23,15 @@ public class PointCloudUtilsTests
     }
 
     [Fact]
-    public void ReadListOfPoints_AppendsPointsWithoutGapsForSkippedLines()
+    public void ReadListOfPoints_AppendsPointsWithoutGapsForSkippedLines_DecimalsAndRepeatedSpacesToo()
     {
         string file = Path.GetTempFileName();
-        File.WriteAllLines(file, new[] { "1 2 3", "", "4 5 6" });
+        File.WriteAllLines(file, new[] { "1 2 3", "", "4.5  5 6" });
 
         vtkPoints points = PointCloudUtils.ReadListOfPoints(file, false);
 
         Assert.Equal(2, points.GetNumberOfPoints());
-        Assert.Equal(new double[] { 4, 5, 6 }, points.GetPoint(1));
+        Assert.Equal(new double[] { 4.5, 5, 6 }, points.GetPoint(1));
     }
 
     [Fact]

@@ -33,14 +33,14 @@ public class PointCloudUtils // XYZ coordinate reading
         for (int i = 0; i < lines.GetLength(0); i++)
         {
             string extracted = lines[i];
-            string[] splittedLine = extracted.Split(' '); ;
+            string[] splittedLine = extracted.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); ;
 
             try
             {
                 // Lines with fewer than three fields are skipped silently; any extra fields after
-                // the third are ignored.
+                // the third are ignored. Values may be decimals in invariant culture.
                 if (splittedLine.GetLength(0) > 2)
-                    points.InsertNextPoint(Convert.ToInt32(splittedLine[0]), Convert.ToInt32(splittedLine[1]), Convert.ToInt32(splittedLine[2]));
+                    points.InsertNextPoint(double.Parse(splittedLine[0], System.Globalization.CultureInfo.InvariantCulture), double.Parse(splittedLine[1], System.Globalization.CultureInfo.InvariantCulture), double.Parse(splittedLine[2], System.Globalization.CultureInfo.InvariantCulture));
             }
             catch
             {
@@ -143,8 +143,7 @@ public class PointCloudUtils // XYZ coordinate reading
 
         int counter = 0;
         KinectDataFileStream = new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-        KinectDataStream = new StreamReader(KinectDataFileStream);
-
+        using (KinectDataStream = new StreamReader(KinectDataFileStream))
         while (!KinectDataStream.EndOfStream)
         {
             line = KinectDataStream.ReadLine();
@@ -190,14 +189,14 @@ public class PointCloudUtils // XYZ coordinate reading
         for (int i = 0; i < lines.GetLength(0); i++)
         {
             string extracted = lines[i];
-            string[] splittedLine = extracted.Split(' '); ;
+            string[] splittedLine = extracted.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); ;
 
             try
             {
                 if (splittedLine.GetLength(0) > 6)
                 {
                     tmpArray = new int[7];
-                    for (int j = 0; j < splittedLine.Length; j++)
+                    for (int j = 0; j < tmpArray.Length; j++)
                     {
                         tmpArray[j] = Convert.ToInt32(splittedLine[j]);
                     }

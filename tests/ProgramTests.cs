@@ -12,7 +12,7 @@ public class ProgramTests
     {
         string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
         string configuration = new DirectoryInfo(baseDirectory).Parent.Name;
-        string exe = Path.Combine(baseDirectory, "..", "..", "..", "..", "001_KinectPointCloudProperties", "bin", configuration, "net48", "KinectPointCloud.exe");
+        string exe = Path.Combine(baseDirectory, "..", "..", "..", "..", "KinectPointCloud", "bin", configuration, "net48", "KinectPointCloud.exe");
         var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + args) { UseShellExecute = false, RedirectStandardOutput = true };
         start.EnvironmentVariables["HOME"] = home;
         start.EnvironmentVariables["XDG_DATA_HOME"] = home;

@@ -123,7 +123,7 @@ namespace VTKLib
 
             // Uses the same 4-byte stride that SetColorFromArray reads; the fourth byte of each
             // pixel stays zero.
-            Byte[] colorArray = new byte[nPoints * (long)bytesPerPixel];
+            Byte[] colorArray = new byte[nPoints * bytesPerPixel];
 
             for (long i = 0; i < nPoints; i++)
             {

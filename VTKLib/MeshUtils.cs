@@ -112,7 +112,7 @@ namespace VTKLib
 
                 // Convert 0-1 double to 0-255 bite
                 for (int j = 0; j < 3; j++)
-                    colorDouble[j] = (byte)((((double)(255) * colorTableVal[j])));
+                    colorDouble[j] = (byte)(255.0 * colorTableVal[j]);
 
                 charArray.InsertNextTuple3(colorDouble[0], colorDouble[1], colorDouble[2]);
             }

@@ -33,7 +33,7 @@ public class PointCloudUtils // XYZ coordinate reading
         for (int i = 0; i < lines.GetLength(0); i++)
         {
             string extracted = lines[i];
-            string[] splittedLine = extracted.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); ;
+            string[] splittedLine = extracted.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
             try
             {
@@ -189,7 +189,7 @@ public class PointCloudUtils // XYZ coordinate reading
         for (int i = 0; i < lines.GetLength(0); i++)
         {
             string extracted = lines[i];
-            string[] splittedLine = extracted.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); ;
+            string[] splittedLine = extracted.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
             try
             {
@@ -312,9 +312,9 @@ public class PointCloudUtils // XYZ coordinate reading
         for(int i = 0; i < points.GetNumberOfPoints(); i++)
         {
             double[] curPoint = points.GetPoint(i);
-            double x =  Width - Convert.ToDouble(curPoint.GetValue(0));
-            double y =  Height - Convert.ToDouble(curPoint.GetValue(1));
-            returnPoints.InsertPoint(i, x, y, Convert.ToDouble(curPoint.GetValue(2)));
+            double x =  Width - curPoint[0];
+            double y =  Height - curPoint[1];
+            returnPoints.InsertPoint(i, x, y, curPoint[2]);
         }
 
         return returnPoints;

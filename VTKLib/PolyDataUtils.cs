@@ -135,7 +135,7 @@ namespace VTKLib
             // changes the original point storage.
             for (long i = 0; i < points.GetNumberOfPoints(); i++)
             {
-                double[] p = new double[3]; p = points.GetPoint(i);
+                double[] p = points.GetPoint(i);
 
                 double[] noise = new double[3];
                 if (i % 3 == 0)
@@ -223,8 +223,7 @@ namespace VTKLib
             
             for(long i = 0; i < numberOfPointsToAdd; i++)
             {
-                double[] point = new double[3];
-                point = pointsToAddPolyData.GetPoint(i);
+                double[] point = pointsToAddPolyData.GetPoint(i);
                 // New ids start right after the existing count, so new point i goes to id i + old
                 // count.
                 allPoints.InsertPoint(i + numberOfAllPointsBefore, point[0], point[1], point[2]);

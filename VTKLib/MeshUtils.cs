@@ -108,13 +108,13 @@ namespace VTKLib
                 // Values outside the table range are clamped to the end colours.
                 double[] colorTableVal = lookup_table.GetColor(elevation);
 
-                byte[] colorDouble = new byte[3];
+                byte[] color = new byte[3];
 
                 // Convert 0-1 double to 0-255 bite
                 for (int j = 0; j < 3; j++)
-                    colorDouble[j] = (byte)(255.0 * colorTableVal[j]);
+                    color[j] = (byte)(255.0 * colorTableVal[j]);
 
-                charArray.InsertNextTuple3(colorDouble[0], colorDouble[1], colorDouble[2]);
+                charArray.InsertNextTuple3(color[0], color[1], color[2]);
             }
             // The colours are set as the active scalars, so the mapper shows them.
             transformedPoints.GetPointData().SetScalars(charArray);
@@ -140,10 +140,10 @@ namespace VTKLib
             fillHolesFilter.Update();
 
             // Show the original cone
-            vtkPolyDataMapper originalderMapper = vtkPolyDataMapper.New();
-            originalderMapper.SetInputConnection(input.GetProducerPort());
+            vtkPolyDataMapper originalMapper = vtkPolyDataMapper.New();
+            originalMapper.SetInputConnection(input.GetProducerPort());
             vtkActor originalActor = vtkActor.New();
-            originalActor.SetMapper(originalderMapper);
+            originalActor.SetMapper(originalMapper);
 
             // Represent the filled cone
             vtkPolyDataMapper fillHolesMapper = vtkPolyDataMapper.New();

@@ -111,8 +111,6 @@ namespace VTKLib
             }
 
             polydata.GetPointData().SetScalars(colors);
-
-            var n = colors.GetNumberOfTuples();
         }
 
         public static Byte[] SetColorArray(

@@ -41,7 +41,6 @@ namespace VTKLib
             // replaced.
             icp.Modified();
             icp.Update();
-            vtkMatrix4x4 transMatrix = icp.GetMatrix();
             vtkTransformPolyDataFilter transformer = new vtkTransformPolyDataFilter();
             vtkPolyData polydataLine = PolyDataUtils.ExtendPoints(source);
             // The transform is re-pointed at the extended points before the filter runs, so the
@@ -50,7 +49,6 @@ namespace VTKLib
             transformer.SetInput(source);
             transformer.SetTransform(icp);
             transformer.Update();
-            vtkPolyData transformeredPolyData = transformer.GetOutput();
             vtkPolyDataMapper mapper2 = vtkPolyDataMapper.New();
             // The original points are drawn in green.
             mapper2.SetInputConnection(polydata.GetProducerPort());
@@ -99,7 +97,6 @@ namespace VTKLib
             icp.SetMaximumNumberOfIterations(2);
             icp.Modified();
             icp.Update();
-            vtkMatrix4x4 transMatrix = icp.GetMatrix();
             vtkTransformPolyDataFilter transformer = new vtkTransformPolyDataFilter();
             transformer.SetInput(source);
             transformer.SetTransform(icp);

@@ -65,8 +65,6 @@ public class PointCloudUtils // XYZ coordinate reading
     /// </summary>
     public static vtkPoints ReadListOfPoints(string fileNameLong, bool rotatePoints)
     {
-        vtkPoints points = vtkPoints.New();
-
         string[] lines;
         try
         {
@@ -183,7 +181,6 @@ public class PointCloudUtils // XYZ coordinate reading
     /// </summary>
     private static List<int[]> ReadLinesNew(string[] lines)
     {
-        vtkPoints points = vtkPoints.New();
         List<int[]> returnValues = new List<int[]>();
         int[] tmpArray = new int[7];
         for (int i = 0; i < lines.GetLength(0); i++)

@@ -86,7 +86,6 @@ namespace VTKLib
         public static vtkPolyData CreateTestPoints_ForICP()
         {
             vtkPoints points = vtkPoints.New();
-            double[] p = new double[3];
 
             points.InsertNextPoint(0.0, 0.0, 0.0);
             points.InsertNextPoint(1.0, 0.0, 0.0);
@@ -169,9 +168,6 @@ namespace VTKLib
         /// </summary>
         public static vtkPolyData ExtendPoints(vtkPolyData polydata)
         {
-            vtkPoints points = vtkPoints.New();
-            points.ShallowCopy(polydata.GetPoints());
-
             vtkPoints points2 = vtkPoints.New();
             points2.ShallowCopy(polydata.GetPoints());
             points2.InsertNextPoint(0.0, 0.0, 2.0);
